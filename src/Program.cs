@@ -54,10 +54,8 @@ namespace PdfLL
                                     string tx = gd.GetPageText();
                                     if (tx == null)
                                         tx = "";
-                                    // Only the first page is trimmed, so later pages of pure
-                                    // whitespace are still written.
-                                    if (i == 0)
-                                        tx = tx.Trim('\n', '\r', ' ');
+                                    // Every page is trimmed, so pages of pure whitespace are skipped.
+                                    tx = tx.Trim('\n', '\r', ' ');
                                     if (tx.Length > 0)
                                         li.Add(tx);
                                 }
