@@ -60,13 +60,17 @@ namespace PdfLL
                                         li.Add(tx);
                                 }
 
-                                // Write failures are swallowed, and a document with no pages
-                                // writes no file.
+                                // A write failure is reported and sets the exit code; a document
+                                // with no pages writes no file.
                                 try
                                 {
                                     File.WriteAllLines(fo, li.ToArray());
                                 }
-                                catch { }
+                                catch (Exception e)
+                                {
+                                    Console.Error.WriteLine(e.Message);
+                                    Environment.ExitCode = 1;
+                                }
 
                             }
                             gd.CloseDocument();

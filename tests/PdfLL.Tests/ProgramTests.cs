@@ -33,6 +33,9 @@ namespace PdfLL.Tests
         {
             Run(Pdf("one", "", "   ", "three"), "ab", "ab.txt", "8935");
             Assert.Equal(new[] { "one", "three" }, File.ReadAllLines("ab.txt"));
+            Run(Pdf("one"), "ab", "no/ab.txt", "8935");
+            Assert.Equal(1, Environment.ExitCode);
+            Environment.ExitCode = 0;
         }
 
         [Fact]
