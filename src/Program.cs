@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using System.Collections.Generic;
-
 using GdPicture9;
 
 namespace PdfLL
